@@ -88,14 +88,38 @@ namespace SuperLibrary.Tests
             AssertNear(new Vector3(4, 0, 0), queued.transform.position);
         }
 
-        [Fact]
-        public void RotationToTurnsTheObject()
+        [Theory]
+        [InlineData(false, 120)]
+        [InlineData(true, 90)]
+        public void RotationToTurnsTheObject(bool valueIsTarget, float endY)
         {
             var obj = new GameObject();
             obj.transform.eulerAngles = new Vector3(0, 30, 0);
-            Tween.RotationTo(obj, 90, Tween.AxisType.Y, 1).ImmediatelyProcess();
+            Tween.RotationTo(obj, 90, Tween.AxisType.Y, 1, valueIsTarget).ImmediatelyProcess();
             Frames(60);
-            AssertNear(new Vector3(0, 120, 0), obj.transform.eulerAngles);
+            AssertNear(new Vector3(0, endY, 0), obj.transform.eulerAngles);
+        }
+
+        [Fact]
+        public void ScaleToScalesTheObject()
+        {
+            var obj = new GameObject();
+            var data = Tween.Let(obj).ScaleTo(new Vector3(1, 1, 1)).TakeTime(1).Ease(Tween.EaseType.Linear);
+            data.MergerTweenTo(new Vector3(1, 0, 0), Tween.TweenType.Scale);
+            data.ImmediatelyProcess();
+            Frames(60);
+            AssertNear(new Vector3(3, 2, 2), obj.transform.localScale);
+        }
+
+        [Fact]
+        public void MergeKeepsEveryAxisOfTheMergedTweens()
+        {
+            var obj = At(0, 0, 0);
+            PositionTo(obj, Tween.AxisType.Y, new Vector3(0, 5, 0), 1);
+            PositionTo(obj, Tween.AxisType.Z, new Vector3(0, 0, 3), 1);
+            PositionTo(obj, Tween.AxisType.X, new Vector3(2, 0, 0), 1);
+            Frames(60);
+            AssertNear(new Vector3(2, 5, 3), obj.transform.position);
         }
 
         // Same axis: the newer replaces the older. Other axis, same take time: the older's axes

@@ -267,14 +267,16 @@ namespace SuperLibrary.ToolKit.Unity
                 if (State == StateType.Running)
                     State = StateType.Completed;
             }
-            // Position and rotation are applied only when their setters ran on the data. Scale is
-            // carried in the data, but this method does not apply it.
+            // Position, rotation and scale are applied only when their setters ran on the data.
             if (data.triggerPosition)
                 data.Target.transform.position = GetCurrentTween(data.PositionFrom,
                     data.GetPositionTo, LerpTime);
             if (data.triggerRotation)
                 data.Target.transform.eulerAngles = GetCurrentTween(data.RotationFrom,
                     data.GetRotationTo, LerpTime);
+            if (data.triggerScale)
+                data.Target.transform.localScale = GetCurrentTween(data.ScaleFrom,
+                    data.GetScaleTo, LerpTime);
         }
 
         /// <summary>
@@ -316,16 +318,13 @@ namespace SuperLibrary.ToolKit.Unity
             AxisType axisType,
             float takeTime, bool valueIsTarget = false, float delay = 0, EaseType easeType = EaseType.Linear)
         {
-            // The rotation target is computed inside d.RotationTo, before valueIsTarget is applied
-            // on the next line. A caller who needs absolute mode must call
-            // ResetTweenTo(TweenType.Rotation) afterwards.
             var d = new TweenData()
             {
                 Target = target,
                 RotationFrom = target.transform.eulerAngles
             };
-            d.RotationTo(rotationTo, axisType);
             d.ValueIsTarget(valueIsTarget);
+            d.RotationTo(rotationTo, axisType);
             d.TakeTime(takeTime);
             d.Delay(delay);
             d.Ease(easeType);
@@ -761,9 +760,6 @@ namespace SuperLibrary.ToolKit.Unity
                 GetTweenTo(ref tweenForm, ref tweenTo, ref rawInputValue);
             }
 
-            /// <summary>
-            /// The Scale case does nothing, so scale targets are not recomputed here.
-            /// </summary>
             public void ResetTweenTo(TweenType tweenType)
             {
                 switch (tweenType)
@@ -775,6 +771,7 @@ namespace SuperLibrary.ToolKit.Unity
                         GetTweenTo(ref rotationForm, ref rotationTo, ref rawInputRotation);
                         break;
                     case TweenType.Scale:
+                        GetTweenTo(ref scaleForm, ref scaleTo, ref rawInputScale);
                         break;
                 }
             }
@@ -801,6 +798,9 @@ namespace SuperLibrary.ToolKit.Unity
                         break;
                     case TweenType.Rotation:
                         MergerTweenTo(ref rawInputRotation, ref rotationAxisType, mergerValue, tweenType);
+                        break;
+                    case TweenType.Scale:
+                        MergerTweenTo(ref rawInputScale, ref scaleAxisType, mergerValue, tweenType);
                         break;
                 }
             }
@@ -983,6 +983,7 @@ namespace SuperLibrary.ToolKit.Unity
             {
                 TweenTo(ref rawInputScale, ref scaleForm, ref scaleTo,
                     ref scaleAxisType, value, AxisType.XYZ);
+                triggerScale = true;
                 return this;
             }
 
@@ -994,6 +995,7 @@ namespace SuperLibrary.ToolKit.Unity
             {
                 TweenTo(ref rawInputScale, ref scaleForm, ref scaleTo,
                     ref scaleAxisType, new Vector3(value, 0f, 0f), AxisType.X);
+                triggerScale = true;
                 return this;
             }
 
@@ -1005,6 +1007,7 @@ namespace SuperLibrary.ToolKit.Unity
             {
                 TweenTo(ref rawInputScale, ref scaleForm, ref scaleTo,
                     ref scaleAxisType, new Vector3(0f, value, 0f), AxisType.Y);
+                triggerScale = true;
                 return this;
             }
 
@@ -1016,6 +1019,7 @@ namespace SuperLibrary.ToolKit.Unity
             {
                 TweenTo(ref rawInputScale, ref scaleForm, ref scaleTo, 
                     ref scaleAxisType, new Vector3(0f, 0f, value), AxisType.Z);
+                triggerScale = true;
                 return this;
             }
 
@@ -1286,7 +1290,7 @@ namespace SuperLibrary.ToolKit.Unity
                             case AxisType.Z:
                                 currentTween.data.rawInputPosition = new Vector3(currentTween.data.rawInputPosition.x,
                                     prevTween.data.rawInputPosition.y, currentTween.data.rawInputPosition.z);
-                                currentTween.data.positionAxisType = AxisType.XZ;
+                                currentTween.data.positionAxisType = AxisType.YZ;
                                 break;
                             /// Y * XY
                             case AxisType.XY:
