@@ -141,12 +141,12 @@ namespace SuperLibrary.Tests
         public void OtherDelayStopsAndFreezesTheRunningTweenWhenTheLaterStarts()
         {
             var obj = At(0, 0, 0);
-            PositionTo(obj, Tween.AxisType.X, new Vector3(10, 0, 0), 2);
+            PositionTo(obj, Tween.AxisType.X, new Vector3(10, 0, 0), 2, ease: Tween.EaseType.EaseOut);
             PositionTo(obj, Tween.AxisType.Y, new Vector3(0, 4, 0), 1, 0.5f);
             Frames(120);
             Assert.Equal(Tween.StateType.Stoped, obj.GetComponent<TweenList>().Tweens[0].State);
-            // Frozen a quarter of the way, where the later tween starts.
-            AssertNear(new Vector3(2.5f, 4, 0), obj.transform.position);
+            // Frozen a quarter of the way, where the later tween starts, on its own EaseOut curve.
+            AssertNear(new Vector3(4.375f, 4, 0), obj.transform.position);
         }
 
         [Fact]

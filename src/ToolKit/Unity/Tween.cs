@@ -239,7 +239,7 @@ namespace SuperLibrary.ToolKit.Unity
                             otherTween.ElapsedTakeTime = data.GetDelay - otherTween.data.GetDelay;
                             otherTween.LerpTime = otherTween.ElapsedTakeTime / otherTween.data.GetTakeTime;
                             otherTween.data.Target.transform.position =
-                                GetCurrentTween(otherTween.data.PositionFrom,
+                                otherTween.GetCurrentTween(otherTween.data.PositionFrom,
                                     otherTween.data.GetPositionTo, otherTween.LerpTime);
                             // The target has just been snapped, so this tween now starts from
                             // where the object actually is. Relative targets are recomputed from
