@@ -35,11 +35,11 @@ namespace SuperLibrary.Tests
             }
         }
 
-        private static void Sample(IntervalSampling sampling, int frames, bool physical = true)
+        private static void Sample(IntervalSampling sampling, int frames, float deltaTime, bool physical = true)
         {
             for (int i = 0; i < frames; i++)
             {
-                EngineLoop.Step(0.25f);
+                EngineLoop.Step(deltaTime);
                 sampling.Sampling(physical);
             }
         }
@@ -49,10 +49,10 @@ namespace SuperLibrary.Tests
         {
             var counter = new Counter(1, 0.5f);
             var sampling = new IntervalSampling(counter);
-            Sample(sampling, 4);
+            Sample(sampling, 4, 0.25f);
             Assert.Equal((1, 1, 4), (counter.Intervals, counter.Durations, counter.Always));
             sampling.Pause();
-            Sample(sampling, 4);
+            Sample(sampling, 4, 0.25f);
             Assert.Equal((1, 1, 4), (counter.Intervals, counter.Durations, counter.Always));
         }
 
@@ -62,9 +62,9 @@ namespace SuperLibrary.Tests
             Time.timeScale = 0.5f;
             var counter = new Counter(1, 0);
             var sampling = new IntervalSampling(counter);
-            Sample(sampling, 4, false);
+            Sample(sampling, 4, 0.25f, false);
             Assert.Equal(0, counter.Intervals);
-            Sample(sampling, 4, false);
+            Sample(sampling, 4, 0.25f, false);
             Assert.Equal(1, counter.Intervals);
         }
 
@@ -73,11 +73,7 @@ namespace SuperLibrary.Tests
         {
             var fps = new FramePerSecond { IntervalTime = 1 };
             var sampling = new IntervalSampling(fps);
-            for (int i = 0; i < 128; i++)
-            {
-                EngineLoop.Step(1 / 64f);
-                sampling.Sampling();
-            }
+            Sample(sampling, 128, 1 / 64f);
             Assert.Equal(64, fps.Value);
         }
 

@@ -15,7 +15,7 @@ namespace SuperLibrary.Tests
         }
 
         // Tween counts Time.fixedDeltaTime on every Update, so one frame is one fixed step.
-        internal static void Frames(int count)
+        private static void Frames(int count)
         {
             for (int i = 0; i < count; i++)
                 EngineLoop.Step(Time.fixedDeltaTime);
