@@ -18,7 +18,7 @@ namespace SuperLibrary.Example
 
         private static void Frame()
         {
-            EngineLoop.Step(Time.fixedDeltaTime);
+            EngineLoop.Step(0.02f);
             sampling.Sampling();
         }
 

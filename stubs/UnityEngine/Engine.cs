@@ -10,7 +10,7 @@ namespace UnityEngine
     {
         public static float time { get; internal set; }
         public static float realtimeSinceStartup { get; internal set; }
-        public static float fixedDeltaTime { get { return 0.02f; } }
+        public static float deltaTime { get; internal set; }
         public static float timeScale { get; set; } = 1f;
     }
 
@@ -62,7 +62,8 @@ namespace UnityEngine
             // Destroys asked for between frames belong to the frame before this one.
             CarryOutDestroys();
             Time.realtimeSinceStartup += deltaTime;
-            Time.time += deltaTime * Time.timeScale;
+            Time.deltaTime = deltaTime * Time.timeScale;
+            Time.time += Time.deltaTime;
             var behaviours = GameObject.scene.SelectMany(obj => obj.components)
                 .OfType<MonoBehaviour>().ToList();
             foreach (var behaviour in behaviours.Where(b => !b.started))

@@ -106,6 +106,8 @@ namespace SuperLibrary.Tests
             Assert.Equal(93.53f, size.x, 2);
             Assert.Equal(93.53f, size.y, 2);
             Assert.Equal(1f, size.z, 3);
+            // The renderer is not needed for the measure.
+            Assert.Equal(93.53f, Utils.GetPixelSize(new GameObject()).x, 2);
         }
 
         [Fact]

@@ -14,11 +14,10 @@ namespace SuperLibrary.Tests
             EngineLoop.Reset();
         }
 
-        // Tween counts Time.fixedDeltaTime on every Update, so one frame is one fixed step.
-        private static void Frames(int count)
+        private static void Frames(int count, float deltaTime = 0.02f)
         {
             for (int i = 0; i < count; i++)
-                EngineLoop.Step(Time.fixedDeltaTime);
+                EngineLoop.Step(deltaTime);
         }
 
         private static GameObject At(float x, float y, float z)
@@ -57,6 +56,11 @@ namespace SuperLibrary.Tests
             Frames(60);
             AssertNear(new Vector3(6, 2, 3), relative.transform.position);
             AssertNear(new Vector3(5, 5, 5), absolute.transform.position);
+            // Progress follows the frame time, whatever the frame rate.
+            var fast = At(0, 0, 0);
+            PositionTo(fast, Tween.AxisType.X, new Vector3(10, 0, 0), 1);
+            Frames(50, 0.01f);
+            AssertNear(new Vector3(5, 0, 0), fast.transform.position);
         }
 
         [Fact]
@@ -120,6 +124,10 @@ namespace SuperLibrary.Tests
             PositionTo(obj, Tween.AxisType.X, new Vector3(2, 0, 0), 1);
             Frames(60);
             AssertNear(new Vector3(2, 5, 3), obj.transform.position);
+            // A completed tween is not merged into a later one.
+            PositionTo(obj, Tween.AxisType.Y, new Vector3(0, 1, 0), 1);
+            Frames(60);
+            AssertNear(new Vector3(2, 6, 3), obj.transform.position);
         }
 
         // Same axis: the newer replaces the older. Other axis, same take time: the older's axes

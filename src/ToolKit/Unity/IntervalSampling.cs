@@ -22,8 +22,7 @@ namespace SuperLibrary.ToolKit.Unity
         /// </summary>
         public void Sampling(bool physical = true)
         {
-            // While paused the last times stay frozen, so the first call after Resume adds the
-            // whole paused span.
+            // Resume restarts the last times, so the paused span is not counted.
             if (pause)
                 return;
 
@@ -66,6 +65,8 @@ namespace SuperLibrary.ToolKit.Unity
         public void Resume()
         {
             pause = false;
+            lastTimeSinceStartup = Time.time;
+            lastRealTimeSinceStartup = Time.realtimeSinceStartup;
         }
     }
 }

@@ -202,11 +202,11 @@ namespace SuperLibrary.ToolKit.Unity
             // Overriden and Completed tweens stay attached but do nothing. Stop removes the
             // component.
             if (State == StateType.Overriden || State == StateType.Completed) return;
-            // The delay is counted down by Time.fixedDeltaTime on every call, and this method is
-            // driven from Update.
+            // The delay is counted down by Time.deltaTime on every call, as this method is driven
+            // from Update.
             if (ElapsedDelayTime < data.GetDelay)
             {
-                ElapsedDelayTime += Time.fixedDeltaTime;
+                ElapsedDelayTime += Time.deltaTime;
                 return;
             }
             else
@@ -215,7 +215,7 @@ namespace SuperLibrary.ToolKit.Unity
                 // DelayOver keeps it from repeating.
                 if (!DelayOver)
                 {
-                    // Clamping removes the overshoot from the last fixed step, so the inspector
+                    // Clamping removes the overshoot from the last frame, so the inspector
                     // shows exactly the configured delay.
                     ElapsedDelayTime = data.GetDelay;
                     State = StateType.Running;
@@ -252,7 +252,7 @@ namespace SuperLibrary.ToolKit.Unity
             // Tweens that are Waiting or Stoped do not advance. A Waiting tween reaches this line
             // only if it was Waiting when the delay ended, because line 203 sets it to Running.
             if (State == StateType.Waiting || State == StateType.Stoped) return;
-            ElapsedTakeTime += Time.fixedDeltaTime;
+            ElapsedTakeTime += Time.deltaTime;
             // This is the normalised progress. For example, 0.75 seconds elapsed of a 3 second
             // TakeTime gives LerpTime 0.25. A TakeTime of zero divides by zero and yields infinity
             // or NaN.
@@ -1144,9 +1144,10 @@ namespace SuperLibrary.ToolKit.Unity
                 for (int i = 0; i < Tweens.Tweens.IndexOf(currentTween); i++)
                 {
                     var prevTween = Tweens.Tweens[i];
-                    // Tweens that are already overridden are skipped, so they cannot be overridden
-                    // again or merged again.
-                    if (prevTween.State != StateType.Overriden)
+                    // Tweens that are already overridden, completed or stopped are skipped, so they
+                    // cannot be overridden or merged again.
+                    if (prevTween.State != StateType.Overriden && prevTween.State != StateType.Completed &&
+                        prevTween.State != StateType.Stoped)
                     {
 
                         Debug.Log("PrevID : " + prevTween.ID);
