@@ -191,7 +191,7 @@ namespace SuperLibrary.ToolKit.Unity
         private static void PositionTo(Tween.TweenData tweenData)
         {
             // The data is started at once; the returned ID is not used.
-            var iTween = tweenData.ImmediatelyProcess();
+            tweenData.ImmediatelyProcess();
         }
 
         /// <summary>
