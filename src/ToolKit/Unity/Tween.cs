@@ -520,7 +520,7 @@ namespace SuperLibrary.ToolKit.Unity
             /// <summary>
             /// The position form.
             /// </summary>
-            private Vector3 positionForm = Vector3.zero;
+            private Vector3 positionFrom = Vector3.zero;
             /// <summary>
             /// The position axis type.
             /// </summary>
@@ -534,7 +534,7 @@ namespace SuperLibrary.ToolKit.Unity
             /// <summary>
             /// The rotation form.
             /// </summary>
-            private Vector3 rotationForm = Vector3.zero;
+            private Vector3 rotationFrom = Vector3.zero;
             /// <summary>
             /// The rotation axis type.
             /// </summary>
@@ -547,7 +547,7 @@ namespace SuperLibrary.ToolKit.Unity
             /// <summary>
             /// The scale form.
             /// </summary>
-            private Vector3 scaleForm = Vector3.zero;
+            private Vector3 scaleFrom = Vector3.zero;
             /// <summary>
             /// The scale axis type.
             /// </summary>
@@ -726,7 +726,7 @@ namespace SuperLibrary.ToolKit.Unity
             /// Axes outside axisType are zeroed in the raw input. In relative mode they therefore
             /// keep their start value; in absolute mode they become 0.
             /// </summary>
-            private void TweenTo(ref Vector3 rawInputValue, ref Vector3 tweenForm, ref Vector3 tweenTo, 
+            private void TweenTo(ref Vector3 rawInputValue, ref Vector3 tweenFrom, ref Vector3 tweenTo, 
                 ref AxisType axisTypeValue, Vector3 value, AxisType axisType)
             {
                 axisTypeValue = axisType;
@@ -757,7 +757,7 @@ namespace SuperLibrary.ToolKit.Unity
                 // The target is computed with the valueIsTarget in effect at this moment. Rotation
                 // and scale targets are not rebuilt on read, so later changes reach them only
                 // through ResetTweenTo.
-                GetTweenTo(ref tweenForm, ref tweenTo, ref rawInputValue);
+                GetTweenTo(ref tweenFrom, ref tweenTo, ref rawInputValue);
             }
 
             public void ResetTweenTo(TweenType tweenType)
@@ -765,13 +765,13 @@ namespace SuperLibrary.ToolKit.Unity
                 switch (tweenType)
                 {
                     case TweenType.Position:
-                        GetTweenTo(ref positionForm, ref positionTo, ref rawInputPosition);
+                        GetTweenTo(ref positionFrom, ref positionTo, ref rawInputPosition);
                         break;
                     case TweenType.Rotation:
-                        GetTweenTo(ref rotationForm, ref rotationTo, ref rawInputRotation);
+                        GetTweenTo(ref rotationFrom, ref rotationTo, ref rawInputRotation);
                         break;
                     case TweenType.Scale:
-                        GetTweenTo(ref scaleForm, ref scaleTo, ref rawInputScale);
+                        GetTweenTo(ref scaleFrom, ref scaleTo, ref rawInputScale);
                         break;
                 }
             }
@@ -823,8 +823,8 @@ namespace SuperLibrary.ToolKit.Unity
             /// <value>The position form.</value>
             public Vector3 PositionFrom
             {
-                get { return positionForm; }
-                set { positionForm = value; }
+                get { return positionFrom; }
+                set { positionFrom = value; }
             }
 
             /// <summary>
@@ -837,7 +837,7 @@ namespace SuperLibrary.ToolKit.Unity
                 {
                     // The target is rebuilt on every read, so changing PositionFrom or
                     // valueIsTarget after PositionTo still takes effect.
-                    GetTweenTo(ref positionForm, ref positionTo, ref rawInputPosition);
+                    GetTweenTo(ref positionFrom, ref positionTo, ref rawInputPosition);
                     return positionTo;
                 }
             }
@@ -848,7 +848,7 @@ namespace SuperLibrary.ToolKit.Unity
             /// <param name="value">Value.</param>
             public TweenData PositionTo(AxisType axisType, Vector3 value)
             {
-                TweenTo(ref rawInputPosition, ref positionForm, ref positionTo, ref positionAxisType, value, axisType);
+                TweenTo(ref rawInputPosition, ref positionFrom, ref positionTo, ref positionAxisType, value, axisType);
                 triggerPosition = true;
                 return this;
             }
@@ -872,8 +872,8 @@ namespace SuperLibrary.ToolKit.Unity
             /// <value>The rotation axis.</value>
             public Vector3 RotationFrom
             {
-                get { return rotationForm; }
-                set { rotationForm = value; }
+                get { return rotationFrom; }
+                set { rotationFrom = value; }
             }
 
             /// <summary>
@@ -913,7 +913,7 @@ namespace SuperLibrary.ToolKit.Unity
             /// <param name="value">Value.</param>
             public TweenData RotationTo(Vector3 value)
             {
-                TweenTo(ref rawInputRotation, ref rotationForm, ref rotationTo,
+                TweenTo(ref rawInputRotation, ref rotationFrom, ref rotationTo,
                     ref rotationAxisType, value, AxisType.XYZ);
                 triggerRotation = true;
                 return this;
@@ -925,7 +925,7 @@ namespace SuperLibrary.ToolKit.Unity
             /// <param name="value">Value.</param>
             public TweenData RotationXTo(float value)
             {
-                TweenTo(ref rawInputRotation, ref rotationForm, ref rotationTo, 
+                TweenTo(ref rawInputRotation, ref rotationFrom, ref rotationTo, 
                     ref rotationAxisType, new Vector3(value, 0f, 0f), AxisType.X);
                 triggerRotation = true;
                 return this;
@@ -937,7 +937,7 @@ namespace SuperLibrary.ToolKit.Unity
             /// <param name="value">Value.</param>
             public TweenData RotationYTo(float value)
             {
-                TweenTo(ref rawInputRotation, ref rotationForm, ref rotationTo,
+                TweenTo(ref rawInputRotation, ref rotationFrom, ref rotationTo,
                     ref rotationAxisType, new Vector3(0f, value, 0f), AxisType.Y);
                 triggerRotation = true;
                 return this;
@@ -949,7 +949,7 @@ namespace SuperLibrary.ToolKit.Unity
             /// <param name="value">Value.</param>
             public TweenData RotationZTo(float value)
             {
-                TweenTo(ref rawInputRotation, ref rotationForm, ref rotationTo,
+                TweenTo(ref rawInputRotation, ref rotationFrom, ref rotationTo,
                     ref rotationAxisType, new Vector3(0f, 0f, value), AxisType.Z);
                 triggerRotation = true;
                 return this;
@@ -965,8 +965,8 @@ namespace SuperLibrary.ToolKit.Unity
             /// <value>The scale form.</value>
             public Vector3 ScaleFrom
             {
-                get { return scaleForm; }
-                set { scaleForm = value; }
+                get { return scaleFrom; }
+                set { scaleFrom = value; }
             }
 
             /// <summary>
@@ -981,7 +981,7 @@ namespace SuperLibrary.ToolKit.Unity
             /// <param name="value">Value.</param>
             public TweenData ScaleTo(Vector3 value)
             {
-                TweenTo(ref rawInputScale, ref scaleForm, ref scaleTo,
+                TweenTo(ref rawInputScale, ref scaleFrom, ref scaleTo,
                     ref scaleAxisType, value, AxisType.XYZ);
                 triggerScale = true;
                 return this;
@@ -993,7 +993,7 @@ namespace SuperLibrary.ToolKit.Unity
             /// <param name="value">Value.</param>
             public TweenData ScaleXTo(float value)
             {
-                TweenTo(ref rawInputScale, ref scaleForm, ref scaleTo,
+                TweenTo(ref rawInputScale, ref scaleFrom, ref scaleTo,
                     ref scaleAxisType, new Vector3(value, 0f, 0f), AxisType.X);
                 triggerScale = true;
                 return this;
@@ -1005,7 +1005,7 @@ namespace SuperLibrary.ToolKit.Unity
             /// <param name="value">Value.</param>
             public TweenData ScaleYTo(float value)
             {
-                TweenTo(ref rawInputScale, ref scaleForm, ref scaleTo,
+                TweenTo(ref rawInputScale, ref scaleFrom, ref scaleTo,
                     ref scaleAxisType, new Vector3(0f, value, 0f), AxisType.Y);
                 triggerScale = true;
                 return this;
@@ -1017,7 +1017,7 @@ namespace SuperLibrary.ToolKit.Unity
             /// <param name="value">Value.</param>
             public TweenData ScaleZTo(float value)
             {
-                TweenTo(ref rawInputScale, ref scaleForm, ref scaleTo, 
+                TweenTo(ref rawInputScale, ref scaleFrom, ref scaleTo, 
                     ref scaleAxisType, new Vector3(0f, 0f, value), AxisType.Z);
                 triggerScale = true;
                 return this;
