@@ -34,7 +34,6 @@ namespace SuperLibrary.Example
             camera.AddComponent<Camera>();
             camera.transform.position = new Vector3(0, 0, -10);
             var cube = new GameObject();
-            cube.AddComponent<MeshRenderer>();
             Console.WriteLine("Pixel size of the cube: " + Utils.GetPixelSize(cube));
 
             Tween.PositionTo(new Tween.PositionToParam

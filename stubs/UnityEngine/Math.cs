@@ -76,11 +76,6 @@ namespace UnityEngine
         public static Color white { get { return new Color(1, 1, 1, 1); } }
     }
 
-    public struct Bounds
-    {
-        public Vector3 size;
-    }
-
     public static class Mathf
     {
         public static float Lerp(float a, float b, float t)

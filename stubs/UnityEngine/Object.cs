@@ -81,14 +81,6 @@ namespace UnityEngine
         internal bool started;
     }
 
-    public class MeshRenderer : Component
-    {
-        /// <summary>
-        /// A unit cube at the transform, scaled by localScale.
-        /// </summary>
-        public Bounds bounds { get { return new Bounds { size = transform.localScale }; } }
-    }
-
     public class Camera : Component
     {
         public float fieldOfView = 60f;

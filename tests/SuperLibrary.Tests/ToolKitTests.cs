@@ -100,14 +100,11 @@ namespace SuperLibrary.Tests
             camera.AddComponent<Camera>();
             camera.transform.position = new Vector3(0, 0, -10);
             var cube = new GameObject();
-            cube.AddComponent<MeshRenderer>();
             // 1080 pixels high, 60 degrees: one unit at depth 10 is 540 / tan(30°) / 10 pixels.
             var size = Utils.GetPixelSize(cube);
             Assert.Equal(93.53f, size.x, 2);
             Assert.Equal(93.53f, size.y, 2);
             Assert.Equal(1f, size.z, 3);
-            // The renderer is not needed for the measure.
-            Assert.Equal(93.53f, Utils.GetPixelSize(new GameObject()).x, 2);
         }
 
         [Fact]

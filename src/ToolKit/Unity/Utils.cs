@@ -7,8 +7,6 @@ namespace SuperLibrary.ToolKit.Unity {
         /// bounds and object scale do not affect the result. Requires a camera tagged MainCamera.
         /// </summary>
         public static Vector3 GetPixelSize(GameObject obj) {
-            var meshRenderer = obj.GetComponent<MeshRenderer>();
-            var renderBounds = meshRenderer ? meshRenderer.bounds.size : Vector3.zero;
             Vector3 objectSize = new Vector3();
             Vector3 screenPos = Camera.main.WorldToScreenPoint(obj.transform.position + Vector3.left * 0.5f);
             Vector3 scaleLeft = Camera.main.WorldToScreenPoint(obj.transform.position + Vector3.right * 0.5f);
