@@ -9,17 +9,17 @@ namespace SuperLibrary.ToolKit.Unity {
         public static Vector3 GetPixelSize(GameObject obj) {
             Vector3 objectSize = new Vector3();
             Vector3 screenPos = Camera.main.WorldToScreenPoint(obj.transform.position + Vector3.left * 0.5f);
-            Vector3 scaleLeft = Camera.main.WorldToScreenPoint(obj.transform.position + Vector3.right * 0.5f);
+            Vector3 scaleRight = Camera.main.WorldToScreenPoint(obj.transform.position + Vector3.right * 0.5f);
             // Left is subtracted from right, so x comes out positive unless the view is mirrored.
-            objectSize.x = (scaleLeft - screenPos).x;
+            objectSize.x = (scaleRight - screenPos).x;
             screenPos = Camera.main.WorldToScreenPoint(obj.transform.position + Vector3.down * 0.5f);
-            Vector3 scaleBot = Camera.main.WorldToScreenPoint(obj.transform.position + Vector3.up * 0.5f);
-            objectSize.y = (scaleBot - screenPos).y;
+            Vector3 scaleTop = Camera.main.WorldToScreenPoint(obj.transform.position + Vector3.up * 0.5f);
+            objectSize.y = (scaleTop - screenPos).y;
             screenPos = Camera.main.WorldToScreenPoint(obj.transform.position + Vector3.back * 0.5f);
-            Vector3 scaleBack = Camera.main.WorldToScreenPoint(obj.transform.position + Vector3.forward * 0.5f);
+            Vector3 scaleFront = Camera.main.WorldToScreenPoint(obj.transform.position + Vector3.forward * 0.5f);
             // Screen z is depth in world units from the camera, not pixels; it is near zero when
             // the camera looks along x or y.
-            objectSize.z = (scaleBack - screenPos).z;
+            objectSize.z = (scaleFront - screenPos).z;
             return objectSize;
         }
     }
